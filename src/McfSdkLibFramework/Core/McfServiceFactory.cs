@@ -1,0 +1,15 @@
+using System.ServiceModel;
+using McfSdkLibFramework.MCFCoreService;
+
+namespace McfSdkLibFramework.Core
+{
+    internal class McfServiceFactory : IMcfServiceFactory
+    {
+        public (IMCFService service, ICommunicationObject communicationObject) CreateMcfService(InstanceContext callbackInstance)
+        {
+            var client = new MCFServiceClient(callbackInstance);
+
+            return (client, client);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using System.ServiceModel;
+using McfSdkLibFramework.MCFCoreService;
+
+namespace McfSdkLibFramework.ServiceReferences
+{
+}
