@@ -14,6 +14,7 @@ using Windows.ApplicationModel.AppService;
 using Windows.Foundation.Collections;
 using Windows.Management.Deployment;
 using Windows.System;
+using ErrorCode = McfSdkLib.Models.Enums.ErrorCode;
 
 namespace McfSdkLibFramework.Core
 {

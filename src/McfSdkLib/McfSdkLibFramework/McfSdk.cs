@@ -254,6 +254,7 @@ namespace McfSdkLibFramework
             }
 
             myDevice = Device.FromMyDevice(address);
+            globalContext.DeviceHelper.AddOrUpdate(myDevice.DeviceId, myDevice);
             Logger.LogInfo("Device: " + myDevice.MaskedDeviceId);
             Logger.LogDebug("[-]");
             return myDevice;

@@ -121,7 +121,7 @@ namespace McfSdkLibFramework.Core
 
         public Task KeepAliveAsync()
         {
-            return _serviceProvider.GetMcfService().KeepAliveAsync(Context.AppIdNumber);
+            return Task.Run(() => _serviceProvider.GetMcfService().KeepAlive(Context.AppIdNumber));
         }
 
         public ErrorCode SetWifiDirectStatus(WifiDirectConnectionInfo connectionInfo)

@@ -5,7 +5,7 @@ namespace McfSdkLibFramework.Core
 {
     internal class McfServiceFactory : IMcfServiceFactory
     {
-        public (IMCFService service, ICommunicationObject communicationObject) CreateMcfService(InstanceContext callbackInstance)
+        public (IMCFService mcfService, ICommunicationObject commObject) CreateMcfService(InstanceContext callbackInstance)
         {
             var client = new MCFServiceClient(callbackInstance);
 

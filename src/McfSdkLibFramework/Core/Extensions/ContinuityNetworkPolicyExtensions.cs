@@ -42,8 +42,8 @@ namespace McfSdkLibFramework.Core.Extensions
 
             var core = new MCF.ContinuityNetworkPolicy
             {
-                mType = policy.Type,
-                mTopology = policy.Topology,
+                mType = (MCF.NetworkType)policy.Type,
+                mTopology = (MCF.Topology)policy.Topology,
                 mAvailableWifiInterfaceList = desiredWifiArray,
                 mDesiredAvailableWifiInterface = sum, // Redundant Field
                 mDesiredConnectedWifiInterface = (int)connectedWifiInterface,

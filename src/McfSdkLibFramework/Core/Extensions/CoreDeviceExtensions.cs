@@ -8,6 +8,8 @@ namespace McfSdkLibFramework.Core.Extensions
     using McfSdkLibFramework.MCFCoreService;
 
     using MCFDevice = McfSdkLibFramework.MCFCoreService.Device;
+    using ErrorCode = McfSdkLib.Models.Enums.ErrorCode;
+    using DeviceType = McfSdkLib.Models.Enums.DeviceType;
 
     internal static class CoreDeviceExtensions
     {
@@ -30,7 +32,7 @@ namespace McfSdkLibFramework.Core.Extensions
         private static DeviceType GetDeviceType(MCFDevice coreDevice)
         {
             return coreDevice.deviceType == 0
-                ? coreDevice.mDeviceType
+                ? (DeviceType)coreDevice.mDeviceType
                 : (DeviceType)coreDevice.deviceType;
         }
     }

@@ -10,7 +10,7 @@ namespace McfSdkLibFramework.Core.Extensions
         {
             return new MCFInfo
             {
-                Status = info.Status,
+                Status = info.Status.ToSdk(),
                 Version = info.Version,
             };
         }

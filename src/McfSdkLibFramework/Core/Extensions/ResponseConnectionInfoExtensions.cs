@@ -11,9 +11,9 @@ namespace McfSdkLibFramework.Core.Extensions
             return new ResponseConnectionInfo()
             {
                 DeviceBtMac = info.DeviceBtMac,
-                NetworkType = info.NetworkType,
+                NetworkType = (NetworkType)info.NetworkType,
                 Port = info.Port,
-                RequiredWifiInterface = info.RequiredWifiInterface,
+                RequiredWifiInterface = (WifiNetworkInterface)info.RequiredWifiInterface,
                 Status = info.Status
             };
         }

@@ -1,0 +1,42 @@
+using System;
+using System.Threading.Tasks;
+using McfSdkLib.Core;
+using McfSdkLib.Logging;
+using McfSdkLib.Models;
+using McfSdkLib.Models.Enums;
+
+namespace McfSdkLib.Support
+{
+    public class CoreConnectivityManager
+    {
+        public static CoreConnectivityManager Instance { get; } = new CoreConnectivityManager();
+
+        /// <summary>
+        /// Reads the Core's info into ConnectivityManager.Info: Initialized once the Core runs and this app is initialized on it.
+        /// </summary>
+        public Task<MCFInfo> UpdateMcfInfo(IMcfCore core)
+        {
+            return Task.Run(() =>
+            {
+                MCFInfo info;
+                try
+                {
+                    info = core.GetMCFInfo();
+                }
+                catch (Exception e)
+                {
+                    Logger.LogException(e);
+                    info = new MCFInfo { Status = McfCoreStatus.Down };
+                }
+
+                if (info.Status == McfCoreStatus.Running && core.IsInitialized)
+                {
+                    info.Status = McfCoreStatus.Initialized;
+                }
+                Logger.LogInfo($"Core status: {info.Status}; version: {info.Version}");
+                ConnectivityManager.Instance.Info = info;
+                return info;
+            });
+        }
+    }
+}
