@@ -30,6 +30,7 @@ namespace WindowsMCFCore
     internal partial class McfCoreService : IMCFService
     {
         private const int Success = (int)ErrorCode.Success;
+        private const int MaxMessageSize = 1024;
         private readonly string bluetoothMac;
         private readonly string version;
         private readonly CoreData data;
@@ -161,9 +162,10 @@ namespace WindowsMCFCore
 
         public void SendMessage(int appId, string btMac, byte[] message, byte messageId)
         {
-            var known = IsMine(btMac) || data.Find(btMac) != null;
-            Notify(Client(), callback => callback.OnMessageSent(appId, messageId, Status(known ? Success : (int)ErrorCode.RemoteBluetoothDeviceNotFound)));
-            if (IsMine(btMac))
+            var status = message.Length > MaxMessageSize ? ErrorCode.SimpleMessageSizeLimitExceededError
+                : IsMine(btMac) || data.Find(btMac) != null ? ErrorCode.Success : ErrorCode.RemoteBluetoothDeviceNotFound;
+            Notify(Client(), callback => callback.OnMessageSent(appId, messageId, Status((int)status)));
+            if (status == ErrorCode.Success && IsMine(btMac))
             {
                 foreach (var listener in clients.Values.Where(c => c.MessageListening && c.AppId == appId))
                 {

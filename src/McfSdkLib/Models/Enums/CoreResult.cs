@@ -16,6 +16,7 @@ namespace McfSdkLib.Models.Enums
         AdvertisementIllegalArgumentError = 1005,
         AdvertisementInitializationError = 1006,
         AdvertisementUnavailableError = 1007,
+        SimpleMessageSizeLimitExceededError = 2005,
         ResourceNotFound = 7001,
     }
 }
