@@ -117,6 +117,11 @@ namespace McfSdkLib.Support
                 else
                 {
                     Info = new MCFInfo { Status = McfCoreStatus.Down, Version = Info?.Version };
+                    if (isCoreUp == true)
+                    {
+                        // The client's channel to a core that is gone is dead: abort it, so that the next call recovers it.
+                        core.AbortCore();
+                    }
                 }
 
                 var changed = isCoreUp.HasValue && isCoreUp != isUp;

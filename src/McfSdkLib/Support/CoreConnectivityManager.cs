@@ -9,33 +9,39 @@ namespace McfSdkLib.Support
 {
     public class CoreConnectivityManager
     {
+        private readonly object updateLock = new object();
+
         public static CoreConnectivityManager Instance { get; } = new CoreConnectivityManager();
 
         /// <summary>
         /// Reads the Core's info into ConnectivityManager.Info: Initialized once the Core runs and this app is initialized on it.
+        /// One update at a time: the first call on a new client opens it, and Mono's WCF can't open one from two threads.
         /// </summary>
         public Task<MCFInfo> UpdateMcfInfo(IMcfCore core)
         {
             return Task.Run(() =>
             {
-                MCFInfo info;
-                try
+                lock (updateLock)
                 {
-                    info = core.GetMCFInfo();
-                }
-                catch (Exception e)
-                {
-                    Logger.LogException(e);
-                    info = new MCFInfo { Status = McfCoreStatus.Down };
-                }
+                    MCFInfo info;
+                    try
+                    {
+                        info = core.GetMCFInfo();
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.LogException(e);
+                        info = new MCFInfo { Status = McfCoreStatus.Down };
+                    }
 
-                if (info.Status == McfCoreStatus.Running && core.IsInitialized)
-                {
-                    info.Status = McfCoreStatus.Initialized;
+                    if (info.Status == McfCoreStatus.Running && core.IsInitialized)
+                    {
+                        info.Status = McfCoreStatus.Initialized;
+                    }
+                    Logger.LogInfo($"Core status: {info.Status}; version: {info.Version}");
+                    ConnectivityManager.Instance.Info = info;
+                    return info;
                 }
-                Logger.LogInfo($"Core status: {info.Status}; version: {info.Version}");
-                ConnectivityManager.Instance.Info = info;
-                return info;
             });
         }
     }

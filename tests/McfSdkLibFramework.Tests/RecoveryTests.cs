@@ -1,0 +1,38 @@
+using System.Threading;
+using System.Threading.Tasks;
+using McfSdkLib.Models.Enums;
+using Xunit;
+
+namespace McfSdkLibFramework.Tests
+{
+    public class RecoveryTests : SdkTest
+    {
+        [Fact]
+        public async Task CoreRestart_RecoversTheClientAndTheDiscovery()
+        {
+            var coreStatusChanges = 0;
+            var down = new TaskCompletionSource<bool>();
+            var up = new TaskCompletionSource<bool>();
+            var discoveryStarts = 0;
+            var discoveryStarted = new TaskCompletionSource<bool>();
+            var discoveryRestarted = new TaskCompletionSource<bool>();
+            Sdk.CoreStatusChanged += (sender, e) => (Interlocked.Increment(ref coreStatusChanges) == 1 ? down : up).TrySetResult(true);
+            Sdk.DiscoveryManager.DiscoveryStatusChanged += (result, bgPermissionStatus) =>
+            {
+                (Interlocked.Increment(ref discoveryStarts) == 1 ? discoveryStarted : discoveryRestarted).TrySetResult(true);
+            };
+            await InitializeWithCore();
+            Assert.Equal(ErrorCode.Success, Sdk.DiscoveryManager.StartDiscovery());
+            Assert.True(Wait(discoveryStarted));
+
+            StopCore();
+            Assert.True(Wait(down));
+            StartCore();
+
+            Assert.True(Wait(up));
+            Assert.True(Wait(discoveryRestarted));
+            Assert.Equal(McfCoreStatus.Initialized, Sdk.Info.Status);
+            Assert.Equal(2, Sdk.DiscoveryManager.GetMyNearbyDevices().Length);
+        }
+    }
+}
