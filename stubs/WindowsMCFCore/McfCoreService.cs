@@ -26,7 +26,7 @@ namespace WindowsMCFCore
         public int Port { get; set; }
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, IncludeExceptionDetailInFaults = true)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single, IncludeExceptionDetailInFaults = true)]
     internal partial class McfCoreService : IMCFService
     {
         private const int Success = (int)ErrorCode.Success;
