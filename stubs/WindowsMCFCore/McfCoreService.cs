@@ -55,12 +55,12 @@ namespace WindowsMCFCore
 
         public bool IsMiraCastOn(int appId) => throw new NotSupportedException();
 
-        public void Init(int appId, string sdkVersion, string appVersion) => InitService(appId, null);
+        public void Init(int appId, string sdkVersion, string appVersion) => InitService(appId, new AppInfo { SdkVersion = sdkVersion, AppVersion = appVersion });
 
         public void InitService(int appId, AppInfo appInfo)
         {
             var client = Register(appId);
-            Console.WriteLine($"App {appId} initialized: {appInfo?.AppName} {appInfo?.AppVersion}");
+            Console.WriteLine($"App {appId} initialized: {appInfo.AppName} {appInfo.AppVersion} (SDK {appInfo.SdkVersion})");
             Notify(client, callback => callback.OnInitComplete(appId, Status(Success), Success));
         }
 

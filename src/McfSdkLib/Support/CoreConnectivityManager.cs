@@ -15,6 +15,7 @@ namespace McfSdkLib.Support
 
         /// <summary>
         /// Reads the Core's info into ConnectivityManager.Info: Initialized once the Core runs and this app is initialized on it.
+        /// Its version tells CoreCompatibilityChecker which Core APIs there are, the init API among them.
         /// One update at a time: the first call on a new client opens it, and Mono's WCF can't open one from two threads.
         /// </summary>
         public Task<MCFInfo> UpdateMcfInfo(IMcfCore core)
@@ -34,6 +35,10 @@ namespace McfSdkLib.Support
                         info = new MCFInfo { Status = McfCoreStatus.Down };
                     }
 
+                    if (Version.TryParse(info.Version, out var version))
+                    {
+                        CoreCompatibilityChecker.InitializedCoreVersion = version;
+                    }
                     if (info.Status == McfCoreStatus.Running && core.IsInitialized)
                     {
                         info.Status = McfCoreStatus.Initialized;
