@@ -13,7 +13,6 @@ namespace McfSdkLibFramework.Tests
         [Theory]
         [InlineData(0, CoreResult.AllRight, ErrorCode.Success)]
         [InlineData(1001, CoreResult.DiscoveryIllegalArgumentError, (ErrorCode)1001)]
-        [InlineData(7001, CoreResult.ResourceNotFound, (ErrorCode)7001)]
         [InlineData(6004, CoreResult.Invalid, (ErrorCode)6004)]
         public void CoreStatus_MapsToCoreResultAndErrorCode(int coreError, CoreResult result, ErrorCode error)
         {

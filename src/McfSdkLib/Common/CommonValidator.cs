@@ -22,13 +22,13 @@ namespace McfSdkLib.Common
         {
             if (info?.Status != McfCoreStatus.Initialized)
             {
-                Logger.LogError($"{member}: Core not initialized ({info?.Status})", member);
+                Logger.LogError($"Core not initialized ({info?.Status})", member);
                 return errors.CoreNotInitialized;
             }
 
             if (parameters != null && parameters.Any(parameter => parameter == null))
             {
-                Logger.LogError($"{member}: a parameter is null", member);
+                Logger.LogError("A parameter is null", member);
                 return errors.NullParameter;
             }
 

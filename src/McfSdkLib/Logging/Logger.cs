@@ -14,8 +14,6 @@ namespace McfSdkLib.Logging
         private static readonly object Sync = new object();
         private static StreamWriter writer;
 
-        public static string LogFilePath { get; private set; }
-
         public static void Initialize(AppId appId, string packageFamilyName)
         {
             lock (Sync)
@@ -23,8 +21,7 @@ namespace McfSdkLib.Logging
                 writer?.Dispose();
                 var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "McfSdk", "Logs");
                 Directory.CreateDirectory(folder);
-                LogFilePath = Path.Combine(folder, $"{appId}.log");
-                writer = new StreamWriter(LogFilePath, true) { AutoFlush = true };
+                writer = new StreamWriter(Path.Combine(folder, $"{appId}.log"), true) { AutoFlush = true };
             }
             LogInfo($"Logger initialized for {appId} ({packageFamilyName})");
         }
