@@ -26,6 +26,16 @@ namespace McfSdkLibFramework.Tests
         }
 
         [Fact]
+        public async Task InitResult_IsTakenOncePerCompletion()
+        {
+            var handler = new Core.McfCoreCallbackHandler();
+            handler.OnInitComplete((int)AppId.ContinuityTest, new MCFCoreService.ErrorStatus(), 0);
+
+            Assert.True(await handler.GetInitResultAsync(TimeSpan.FromSeconds(1)));
+            Assert.False(await handler.GetInitResultAsync(TimeSpan.FromMilliseconds(100)));
+        }
+
+        [Fact]
         public async Task Initialize_WithNoCoreAndNoRunCore_IsNotInitialized()
         {
             StopCore();

@@ -7,8 +7,10 @@ namespace McfSdkLibFramework.Tests
 {
     public class RecoveryTests : SdkTest
     {
-        [Fact]
-        public async Task CoreRestart_RecoversTheClientAndTheDiscovery()
+        [Theory]
+        [InlineData("Version=1.4.2.0")]
+        [InlineData("Version=1.1.0.0")] // no TryRecoverySession: the SDK opens a new session on the new client
+        public async Task CoreRestart_RecoversTheClientAndTheDiscovery(string restartedCore)
         {
             var coreStatusChanges = 0;
             var down = new TaskCompletionSource<bool>();
@@ -27,7 +29,7 @@ namespace McfSdkLibFramework.Tests
 
             StopCore();
             Assert.True(Wait(down));
-            StartCore();
+            StartCore(restartedCore);
 
             Assert.True(Wait(up));
             Assert.True(Wait(discoveryRestarted));

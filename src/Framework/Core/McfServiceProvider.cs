@@ -28,6 +28,7 @@ namespace McfSdkLibFramework.Core
         private string initializedCoreVersion;
         private IMcfServiceFactory mcfServiceFactory;
         private IMCFService mcfClient;
+        private IMCFService sessionClient;
         private ICommunicationObject mcfCommunication;
         private readonly Version MinFunctionalCoreVersion = new Version(MinFunctionalCoreVersionText);
 
@@ -257,7 +258,7 @@ namespace McfSdkLibFramework.Core
             try
             {
                 var sessionOpenSuccess = false;
-                if (IsCoreInitialized)
+                if (sessionClient == mcfClient)
                 {
                     Logger.LogWarn("MCF Service client session already opened!");
                     return true;
@@ -289,6 +290,7 @@ namespace McfSdkLibFramework.Core
                 return false;
             }
 
+            sessionClient = mcfClient;
             Logger.LogInfo("Core's Session Opened!");
             return true;
         }

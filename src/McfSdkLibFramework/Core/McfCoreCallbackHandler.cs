@@ -56,6 +56,7 @@ namespace McfSdkLibFramework.Core
           InitSemaphore.Wait();
         }
 
+        isInitCompleted = false;
         return initResult;
       }
 
