@@ -83,7 +83,9 @@ namespace McfSdkLibFramework.Core
             {
                 GetMcfService();
                 
-                return !string.IsNullOrEmpty(mcfClient?.GetVersion());
+                var version = mcfClient?.GetVersion();
+                serviceIsRunningRetryCounter = 0;
+                return !string.IsNullOrEmpty(version);
             }
             catch (TimeoutException e)
             {
@@ -95,6 +97,7 @@ namespace McfSdkLibFramework.Core
             catch (Exception e)
             {
                 Logger.LogException(e);
+                serviceIsRunningRetryCounter = 0;
                 return false;
             }
         }
@@ -108,7 +111,9 @@ namespace McfSdkLibFramework.Core
             using (var process = Process.GetCurrentProcess())
             {
                 var currentSessionId = process.SessionId;
-                return result.FirstOrDefault(p => p.SessionId == currentSessionId) != null;
+                var isRunning = result.FirstOrDefault(p => p.SessionId == currentSessionId) != null;
+                Array.ForEach(result, p => p.Dispose());
+                return isRunning;
             }
         }
 
@@ -145,6 +150,7 @@ namespace McfSdkLibFramework.Core
             Task task = null;
             try
             {
+                AbortCore();
                 mcfClient = null;
                 if (CreateMcfService(false))
                 {
@@ -159,9 +165,10 @@ namespace McfSdkLibFramework.Core
                         });
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
                 Logger.LogError($"Failed to try recovery session.");
+                Logger.LogException(e);
             }
             return task;
         }

@@ -43,7 +43,7 @@ namespace McfSdkLib.Core
         WifiDirectConnectionInfo GetWifiDirectStatus(AppId appId);
         ErrorCode SetResourceInfo(int resourceId, string resourceValue);
         (ErrorCode, string) GetResourceInfo(string btMac, int resourceId);
-        void RegisterAppActionListener(int state);
-        void InvokeAction(string btMac, ActionInfo actionInfo);
+        ErrorCode RegisterAppActionListener(int state);
+        ErrorCode InvokeAction(string btMac, ActionInfo actionInfo);
     }
 }

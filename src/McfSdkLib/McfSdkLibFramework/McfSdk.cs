@@ -317,6 +317,9 @@ namespace McfSdkLibFramework
 
         private void CreateConnectivityManager()
         {
+            ConnectivityManager.Instance.ConnectivityStatusChanged -= ConnectivityManager_WifiConnectivityStatusChanged;
+            ConnectivityManager.Instance.BluetoothConnectivityStatusChanged -= ConnectivityManager_BluetoothConnectivityStatusChanged;
+            ConnectivityManager.Instance.CoreConnectivityStatusChanged -= ConnectivityManager_CoreConnectivityStatusChanged;
             ConnectivityManager.Instance.ConnectivityStatusChanged += ConnectivityManager_WifiConnectivityStatusChanged;
             ConnectivityManager.Instance.BluetoothConnectivityStatusChanged += ConnectivityManager_BluetoothConnectivityStatusChanged;
             ConnectivityManager.Instance.CoreConnectivityStatusChanged += ConnectivityManager_CoreConnectivityStatusChanged;
@@ -457,10 +460,10 @@ namespace McfSdkLibFramework
                 return result;
             }
 
-            globalContext.Core.RegisterAppActionListener(state);
+            result = globalContext.Core.RegisterAppActionListener(state);
 
             Logger.LogDebug("[-]");
-            return ErrorCode.Success;
+            return result;
         }
 
         public ErrorCode InvokeAction(string deviceId, ActionInfo actionInfo)
@@ -483,10 +486,10 @@ namespace McfSdkLibFramework
 
             string btMac = string.IsNullOrEmpty(deviceId) ? null : globalContext.DeviceHelper.GetBluetoothMac(deviceId);
 
-            globalContext.Core.InvokeAction(btMac, actionInfo);
+            result = globalContext.Core.InvokeAction(btMac, actionInfo);
 
             Logger.LogDebug("[-]");
-            return ErrorCode.Success;
+            return result;
         }
     }
 }

@@ -221,22 +221,22 @@ namespace McfSdkLibFramework.Core
             return e is FaultException || e is CommunicationException || e is CommunicationObjectFaultedException || e is TimeoutException;
         }
 
-        public void RegisterAppActionListener(int state)
+        public ErrorCode RegisterAppActionListener(int state)
         {
             Logger.LogWarn($"Call Core RegisterAppActionListener State = {state}");
-            CoreApiHelper.CallCoreApi(() =>
+            return CoreApiHelper.CallCoreApi(() =>
             {
                 _serviceProvider.GetMcfService().RegisterAppActionListener(Context.AppIdNumber, state);
             });
         }
 
-        public void InvokeAction(string btMac, ActionInfo actionInfo)
+        public ErrorCode InvokeAction(string btMac, ActionInfo actionInfo)
         {
             Logger.LogWarn($"Call Core InvokeAction BtMac = {StringMasker.MaskMacAddress(btMac)} TargetAppId = {actionInfo.TargetAppId}");
             var coreActionInfo = new MCFCoreService.ActionInfo();
             coreActionInfo.ActionData = actionInfo.ActionData;
             coreActionInfo.TargetAppId = (int)actionInfo.TargetAppId;
-            CoreApiHelper.CallCoreApi(() =>
+            return CoreApiHelper.CallCoreApi(() =>
             {
                 _serviceProvider.GetMcfService().InvokeAction(Context.AppIdNumber, btMac, coreActionInfo);
             });
