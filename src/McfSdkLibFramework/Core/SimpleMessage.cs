@@ -7,7 +7,6 @@ using McfSdkLibFramework.Core.Extensions;
 using McfSdkLibFramework.MCFCoreService;
 using SdkErrorCode = McfSdkLib.Models.Enums.ErrorCode;
 using CoreSimpleMessageEvents = McfSdkLib.Core.Events.CoreSimpleMessageEvents;
-using CoreSimpleMessageErrorCode = McfSdkLib.Models.Enums.ErrorCode;
 using static McfSdkLib.Logging.Logger;
 
 namespace McfSdkLibFramework.Core
@@ -55,8 +54,6 @@ namespace McfSdkLibFramework.Core
 
         internal void OnMessageSent(int messageId, ErrorStatus status)
         {
-            status.Succeeded();
-
             MessageSent?.Invoke(messageId, (CoreResult)status.errorCode);
             LogInfo("SimpleMessage sent");
         }
