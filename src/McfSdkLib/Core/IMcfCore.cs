@@ -32,6 +32,7 @@ namespace McfSdkLib.Core
         Task<ErrorCode> InitializeAsync(string mcfSdkVersion, ApplicationInfo applicationInfo);
         void Deinitialize();
         void AbortCore();
+        void TryRecoveryFaultedState();
         bool CanCheckCoreProcess();
         void StartNetworkInfoListener();
         void RegisterResponseConnectionCallback();

@@ -112,7 +112,12 @@ namespace McfSdkLib.Support
                 var isUp = core.CanCheckCoreProcess() ? core.IsRunning() : core.IsServiceRunning();
                 if (isUp)
                 {
-                    CoreConnectivityManager.Instance.UpdateMcfInfo(core).Wait();
+                    if (Info?.Status == McfCoreStatus.Down)
+                    {
+                        // The core is back: recover the client and the session before reading its info.
+                        core.TryRecoveryFaultedState();
+                    }
+                    isUp = CoreConnectivityManager.Instance.UpdateMcfInfo(core).Result.Status != McfCoreStatus.Down;
                 }
                 else
                 {
